@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StopMusic : MonoBehaviour {
+	public AudioSource sound;
+	
+	void OnMouseUpAsButton () {
+		sound.Stop();
+	}
+}

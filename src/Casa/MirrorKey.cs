@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MirrorKey : RepeatValueKey {
+	public AudioSource sound;
+	public override void OnPressed() {
+		sound.Play();
+	}
+}

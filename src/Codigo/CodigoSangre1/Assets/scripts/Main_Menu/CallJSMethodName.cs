@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class CallJSMethodName : MonoBehaviour
+{
+		public string methodName;
+		public string parameter;
+
+		public void CallJSM ()
+		{
+		}
+
+
+}

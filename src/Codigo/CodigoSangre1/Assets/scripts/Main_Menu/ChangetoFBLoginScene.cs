@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ChangetoFBLoginScene : MonoBehaviour
+{
+		
+		public Transform fbLoginScene;
+	
+}

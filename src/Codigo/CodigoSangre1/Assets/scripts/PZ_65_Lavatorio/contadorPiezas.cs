@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class contadorPiezas : MonoBehaviour {
+
+		public GameObject lavatorioObject;
+
+		// Use this for initialization
+		void Start () {
+	
+		}
+	
+	void OnMouseUpAsButton () {
+		countController.count++;
+		if (countController.count == 2) {
+			
+			lavatorioObject.SetActive(true);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class countController : MonoBehaviour {
+
+		public static int count=0;
+
+		// Use this for initialization
+		void Start () {
+	
+		}
+	
+		// Update is called once per frame
+		void Update () {
+	
+		}
+}

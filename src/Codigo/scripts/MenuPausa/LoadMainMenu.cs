@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LoadMainMenu : MonoBehaviour {
+
+		public string mainMenuSceneName;
+			
+			// Use this for initialization
+		void Start () {
+				Application.LoadLevel (mainMenuSceneName);
+		}
+}

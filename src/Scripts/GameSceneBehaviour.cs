@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[RequireComponent(typeof(AnimateGameSceneTransition))]
+public class GameSceneBehaviour : MonoBehaviour 
+{
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Resize : MonoBehaviour
+{
+	void Update()
+	{
+		var height = Camera.main.orthographicSize * 2f;
+		var width = height * Screen.width / Screen.height;
+
+		transform.localScale = new Vector3 ((float)width,(float)height, 1);
+	}
+}

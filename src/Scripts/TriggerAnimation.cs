@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class TriggerAnimation : MonoBehaviour 
+{
+
+	public Animator target;
+	public string triggerName;
+
+	public bool callOnClick;
+
+
+
+	void OnMouseDown()
+	{
+        if(callOnClick)
+        {
+            TA();
+        }
+	}
+    public void TA()
+    {
+        if (target)
+        {
+            target.SetTrigger(triggerName);
+        }
+    }
+
+}
