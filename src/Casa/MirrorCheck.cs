@@ -22,9 +22,6 @@ public class MirrorCheck : MonoBehaviour {
 				Debug.Log(i);
 				turn++;
 			}
-			if (turn == 5) {
-				turn = 0;
-			}
 		}
 		for (int i = 0; i < turn; i++) {
 			if (checker[i] != CorrectValue[i]) {
@@ -32,6 +29,9 @@ public class MirrorCheck : MonoBehaviour {
 				Reset();
 				return;
 			}
+		}
+		if (turn == 5) {
+			turn = 0;
 		}
 		ActionCorrect();
 	}

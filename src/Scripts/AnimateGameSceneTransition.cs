@@ -43,6 +43,13 @@ public class AnimateGameSceneTransition : MonoBehaviour
 
     ChangeToGameScene.CameraZoomInCurrent += OnCameraZoomInCurrent;
     ChangeToGameScene.CameraZoomOutNext += OnCameraZoomOutNext;
+
+    changeSceneOnStart.CameraToDown += OnCameraToDown;
+    changeSceneOnStart.CameraToLeft += OnCameraToLeft;
+    changeSceneOnStart.CameraToRight += OnCameraToRight;
+    changeSceneOnStart.CameraToUp += OnCameraToUp;
+    changeSceneOnStart.CameraZoomInCurrent += OnCameraZoomInCurrent;
+    changeSceneOnStart.CameraZoomOutNext += OnCameraZoomOutNext;
   }
 
   void Start()

@@ -16,14 +16,8 @@ public class changeSceneOnStart : MonoBehaviour
 
   public GameSceneController control;
 
-  public class ChangeSceneEventArgs : EventArgs
+  public class ChangeSceneEventArgs : ChangeToGameScene.ChangeSceneEventArgs
   {
-    public AnimateGameSceneTransition from;
-    public AnimateGameSceneTransition to;
-    public bool useAxis;
-    public Vector2 axisPos;
-
-    public Vector3 position;
   }
 
   public static event EventHandler<ChangeSceneEventArgs> CameraToUp;

@@ -15,7 +15,8 @@ public class AdsManager : MonoBehaviour {
 		}
 
 		public void ShowAdInterstitial(object sender) {
-
+				AdmobVNTIS_Interstitial._showInterstitialImmediately();
+				CallOnShowAdsEvent(sender, System.EventArgs.Empty);
 		}
 
 		public void CallOnShowAdsEvent(object sender, System.EventArgs e)

@@ -13,7 +13,7 @@ public class inventoryDrag : MonoBehaviour {
 
     float lastPosition;
 
-     void Star ()
+     void Start ()
     {
           none = Inventory.transform.localPosition;
           scrollnone = gameObject.transform.localPosition;

@@ -7,6 +7,7 @@ public class CallJSMethodName : MonoBehaviour
 
 		public void CallJSM ()
 		{
+				testAS.callJavascript (methodName, parameter);
 		}
 
 

@@ -37,6 +37,7 @@ public class InventoryBehaviour : MonoBehaviour {
     {
         InventoryEventArgs eventArgs = new InventoryEventArgs { item = e.item, pos = e.posInInventory };
         e.posInInventory.isEmpty = false;
+        if (slide) slide.numberOfItems = currentItems;
         if (ItemAdded != null) {
             ItemAdded (this, eventArgs);
         }
@@ -115,6 +116,7 @@ public class InventoryBehaviour : MonoBehaviour {
         }
 
         currentItems -= 1;
+        if (slide) slide.numberOfItems = currentItems;
     }
  
     public void RemoveItemFromInventory(object sender, ItemBehaviour.ItemEventArgs e)
