@@ -62,7 +62,7 @@ public static class Level {
 		checker.switchs.switchEnabled = new GameObject[] { exit };
 	}
 
-	static GameObject Object (string name, Transform parent, float x, float y) {
+	public static GameObject Object (string name, Transform parent, float x, float y) {
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent;
 		go.transform.position = new Vector3(x, y, 0);
@@ -82,7 +82,7 @@ public static class Level {
 	}
 
 	// the item waits out of view for its catchable to be clicked in the room
-	static ItemBehaviour Item (string name, AnimateGameSceneTransition room, float x, float y) {
+	public static ItemBehaviour Item (string name, AnimateGameSceneTransition room, float x, float y) {
 		GameObject go = Object(name + "Item", null, 20, 0);
 		go.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
 		go.AddComponent<AudioSource>();

@@ -17,10 +17,10 @@ static class World {
 		}
 	}
 
-	// the example's level, started
-	public static void Level () {
+	// the example's level, with what the test adds to it, started
+	public static void Level (System.Action more = null) {
 		New();
-		Host.AddScene("Level1", global::Level.Build);
+		Host.AddScene("Level1", () => { global::Level.Build(); if (more != null) more(); });
 		Host.LoadScene("Level1");
 		Host.Run(0.5f);
 	}
@@ -37,9 +37,10 @@ static class World {
 		return Obj(name, x, y, parent).AddComponent<T>();
 	}
 
-	public static GameObject Find (string name) { return GameObject.Find(name); }
+	// active or not
+	public static GameObject Find (string name) { return Host.objects.Find(g => g.name == name); }
 
-	public static void Click (string name) { Host.Click(GameObject.Find(name)); }
+	public static void Click (string name) { Host.Click(Find(name)); }
 
 	public static void NoErrors () { Assert.Empty(Host.errors); }
 }

@@ -18,6 +18,11 @@ public class UsedByAnItem : MonoBehaviour {
     void Start()
     {
         item.AnimatorUsedItem.AnimationFinished += new System.EventHandler<System.EventArgs>(DoUsedItem);
+        if(useObject)
+        {
+            item.NewUsed(this);
+            item.AnimatorUsedItem.UseItem(this);
+        }
         if(catchItem)
         {
             catchItem.enabled = false;
