@@ -16,14 +16,7 @@ public static class Level {
 
 		InventoryBehaviour inventory = Object("Inventory", null, 7, 2).AddComponent<InventoryBehaviour>();
 		inventory.itemsPositions = new InventoryItemPosition[4];
-		for (int i = 0; i < 4; i++) {
-			GameObject slot = Object("Slot" + (i + 1), inventory.transform, 7, 2 - i * 0.94f);
-			slot.AddComponent<BoxCollider2D>();
-			slot.AddComponent<AudioSource>();
-			slot.AddComponent<Animator>();
-			inventory.itemsPositions[i] = slot.AddComponent<InventoryItemPosition>();
-			slot.AddComponent<AnimateInventoryItem>();
-		}
+		for (int i = 0; i < 4; i++) inventory.itemsPositions[i] = Slot(inventory, i);
 
 		GameSceneController control = Object("ScenesContainerPrefab", null, 0, 0).AddComponent<GameSceneController>();
 		AnimateGameSceneTransition hall = Room("Hall", control), study = Room("Study", control);
@@ -67,6 +60,15 @@ public static class Level {
 		go.transform.parent = parent;
 		go.transform.position = new Vector3(x, y, 0);
 		return go;
+	}
+
+	public static InventoryItemPosition Slot (InventoryBehaviour inventory, int i) {
+		GameObject slot = Object("Slot" + (i + 1), inventory.transform, 7, 2 - i * 0.94f);
+		slot.AddComponent<BoxCollider2D>();
+		slot.AddComponent<AudioSource>();
+		slot.AddComponent<Animator>();
+		slot.AddComponent<AnimateInventoryItem>();
+		return slot.AddComponent<InventoryItemPosition>();
 	}
 
 	static AnimateGameSceneTransition Room (string name, GameSceneController control) {

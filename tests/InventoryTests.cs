@@ -212,4 +212,63 @@ public class InventoryTests {
 		Assert.False(view.activeSelf);
 		World.NoErrors();
 	}
+
+	[Fact]
+	public void Scroll_and_fold_the_inventory () {
+		SlideInventory slide = null;
+		GameObject folded = null, strip = null, screen = null;
+		World.Level(() => {
+			InventoryBehaviour inventory = World.Find("Inventory").GetComponent<InventoryBehaviour>();
+			inventory.itemsPositions = new[] { Slot(1), Slot(2), Slot(3), Slot(4), Level.Slot(inventory, 4), Level.Slot(inventory, 5) };
+			for (int i = 0; i < 3; i++) Level.Item("Coin" + i, Room("Hall"), i, 2);
+			inventory.slide = slide = inventory.gameObject.AddComponent<SlideInventory>();
+			slide.lista = System.Array.ConvertAll(inventory.itemsPositions, p => p.gameObject);
+			slide.up = Level.Object("Up", null, 7, 2.5f).transform;
+			slide.down = Level.Object("Down", null, 7, -1.5f).transform;
+			slide.invcompress = folded = Level.Object("Folded", null, 7, 2);
+			slide.sprite = folded.AddComponent<SpriteRenderer>();
+			folded.SetActive(false);
+			Level.Object("Touch", null, 8, 0).AddComponent<TouchForSlide>().invent = slide;
+			World.Find("Touch").AddComponent<BoxCollider2D>();
+			GameObject fold = Level.Object("Fold", null, 8, 3);
+			fold.AddComponent<BoxCollider2D>();
+			fold.AddComponent<inventoryState>().slide = slide;
+			fold.AddComponent<SwitchObjects>().switchEnabled = new[] { folded };
+			inventoryDrag drag = Level.Object("Scroll", null, 9, 0).AddComponent<inventoryDrag>();
+			drag.Inventory = strip = Level.Object("Strip", null, 0, 0);
+			screen = Level.Object("Renderer", null, 0, 0);
+			screen.AddComponent<SpriteRenderer>().enabled = false;
+			Level.Object("Show", null, 0, -3).AddComponent<activateInventary>().gameObject.AddComponent<BoxCollider2D>();
+		});
+		Catch("Key", "Lamp", "Coin0", "Coin1", "Coin2");
+		Assert.Equal(5, slide.numberOfItems);
+		float top = slide.transform.position.y;
+		Host.Press(World.Find("Touch"));
+		Host.MoveMouse(new Vector3(8, 0.8f, 0));
+		Host.Run(1);
+		Host.Release();
+		Assert.Equal(top + 0.94f, slide.transform.position.y, 3);
+
+		World.Click("Fold");
+		Host.Frame();
+		Assert.True(slide.compress);
+		Assert.Equal("Coin2", slide.sprite.sprite.name);
+		World.Click("Slot1");
+		Host.Frame();
+		Assert.Equal("KeySelected", slide.sprite.sprite.name);
+
+		Host.Press(World.Find("Scroll"));
+		Host.MoveMouse(new Vector3(9, 1, 0));
+		Host.Frame();
+		Assert.Equal(2.205f, strip.transform.localPosition.y, 3);
+		Assert.Equal(1, World.Find("Scroll").transform.localPosition.y, 3);
+		Host.MoveMouse(new Vector3(9, -1, 0));
+		Host.Frame();
+		Host.Release();
+		Assert.Equal(0, strip.transform.localPosition.y, 3);
+
+		World.Click("Show");
+		Assert.True(screen.GetComponent<SpriteRenderer>().enabled);
+		World.NoErrors();
+	}
 }
