@@ -42,5 +42,14 @@ static class World {
 
 	public static void Click (string name) { Host.Click(Find(name)); }
 
+	// what the scripts log while it runs
+	public static string Log (System.Action run) {
+		System.IO.TextWriter console = System.Console.Out;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetOut(log);
+		try { run(); } finally { System.Console.SetOut(console); }
+		return log.ToString();
+	}
+
 	public static void NoErrors () { Assert.Empty(Host.errors); }
 }
