@@ -58,24 +58,12 @@ public class RoomsTests {
 		World.NoErrors();
 	}
 
-	static Transform Nest (string name, Vector3 at) {
-		Transform t = World.Obj(name + "Container").transform;
-		t.localPosition = at;
-		return World.Obj(name, 0, 0, World.Obj(name + "Axis", 0, 0, t).transform).transform;
-	}
-
 	[Fact]
 	public void Cinematic_shows_the_other_scene_and_comes_back () {
 		World.New();
-		Transform now = Nest("Now", Vector3.zero), end = Nest("End", new Vector3(10, 10, 10));
-		AnimateColor black = World.Add<SpriteRenderer>("Black").gameObject.AddComponent<AnimateColor>();
-		black.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
-		black.gameObject.SetActive(false);
-		PlayCinematic cinematic = World.Add<PlayCinematic>("Cinematic");
-		cinematic.blackSprite = black;
-		cinematic.showScene = end;
-		cinematic.actualScene = now;
-		cinematic.waitTime = 1;
+		PlayCinematic cinematic = World.Cinematic();
+		Transform now = cinematic.actualScene, end = cinematic.showScene;
+		AnimateColor black = cinematic.blackSprite;
 		ShowEndOfGame show = World.Add<ShowEndOfGame>("ShowEnd");
 		show.cinematic = cinematic;
 		show.switchs = show.gameObject.AddComponent<SwitchObjects>();

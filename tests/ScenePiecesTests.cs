@@ -2,12 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class ScenePiecesTests {
-	static GameObject Off (string name) {
-		GameObject go = World.Obj(name);
-		go.SetActive(false);
-		return go;
-	}
-
 	static T Start<T> (T c) {
 		Host.Start();
 		Host.Frame();
@@ -23,10 +17,10 @@ public class ScenePiecesTests {
 		switches.switchVisibility = new[] { fade };
 		World.Add<SetObjects>("Set").objects = new[] { World.Obj("B") };
 		ActivateDesactivateObject activate = World.Add<ActivateDesactivateObject>("Activate");
-		activate.objects = new[] { Off("C") };
+		activate.objects = new[] { World.Off("C") };
 		activate.value = true;
 		SwitchStateAndReg reg = World.Add<SwitchStateAndReg>("Reg");
-		regObject r = Off("R").AddComponent<regObject>();
+		regObject r = World.Off("R").AddComponent<regObject>();
 		r.gameObject.AddComponent<AnimateColor>();
 		r.ColorTarget = new Color(1, 0, 0, 0.5f);
 		reg.regs = new[] { r };
@@ -34,9 +28,9 @@ public class ScenePiecesTests {
 		reg.destroy = new[] { World.Obj("E").transform };
 		reg.DestroyOnUse = true;
 		World.Add<activateSprite>("Sprite").objectX = World.Add<SpriteRenderer>("G").gameObject;
-		World.Add<ValidarClave>("Validar").Cubos = Off("H");
-		World.Add<ActivaDrag>("Drag").Numero = Off("I");
-		World.Add<ErrorClave>("Error").Cubo = Off("J");
+		World.Add<ValidarClave>("Validar").Cubos = World.Off("H");
+		World.Add<ActivaDrag>("Drag").Numero = World.Off("I");
+		World.Add<ErrorClave>("Error").Cubo = World.Off("J");
 		World.Add<DescativeButtons>("Buttons").buttonPress = World.Obj("K");
 		World.Add<DesactivateEnfermera>("Nurse").enfermera = World.Obj("L");
 		Start(0);
@@ -231,15 +225,15 @@ public class ScenePiecesTests {
 		VerificarOcupado cell = World.Add<VerificarOcupado>("Cell", 5, 0);
 		cell.CubosMueven = new[] { World.Obj("CuboA", 9, 9), World.Obj("CuboB", 9, 9), World.Obj("CuboC", 9, 9), World.Obj("CuboD", 9, 9) };
 		VerifiColliderPie pie = World.Add<VerifiColliderPie>("Pie", 20, 20);
-		pie.palancas = new[] { Off("P1"), Off("P2") };
-		pie.x = Off("X1");
-		pie.y = Off("Y1");
+		pie.palancas = new[] { World.Off("P1"), World.Off("P2") };
+		pie.x = World.Off("X1");
+		pie.y = World.Off("Y1");
 		VerificarMoved moved = World.Add<VerificarMoved>("Moved", 30, 30);
-		moved.palancas = new[] { Off("M1"), Off("M2"), Off("M3"), Off("M4") };
+		moved.palancas = new[] { World.Off("M1"), World.Off("M2"), World.Off("M3"), World.Off("M4") };
 		moved.v = new GameObject[17];
 		for (int i = 0; i < 17; i++) moved.v[i] = World.Obj("V" + i, 40, 40);
-		moved.x = Off("X2");
-		moved.y = Off("Y2");
+		moved.x = World.Off("X2");
+		moved.y = World.Off("Y2");
 		GameObject cubo = World.Obj("Cubo1", 3, 0);
 		Start(0);
 		Assert.False(wall.IsColliding);

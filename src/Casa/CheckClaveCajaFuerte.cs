@@ -58,7 +58,7 @@ public class CheckClaveCajaFuerte : MonoBehaviour {
 	void Correct()
 	{
 		swicthes.SwitchObjectsAction();
-		if(change)
+		if(change && !waitForChangeScene)
 		{
 			change.OnMouseUpAsButton();
 		}

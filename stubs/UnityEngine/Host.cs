@@ -404,7 +404,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public)) {
 					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.GetValue(c) != null) continue;
 					Type ft = f.FieldType;
-					if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					if (ft.IsArray && ft.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (ft == typeof(string)) f.SetValue(c, "");
 					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
 				}

@@ -60,6 +60,6 @@ public class OrdenButtonPressedCheck : MonoBehaviour {
 		
 		if(target) target.SendMessage(message, SendMessageOptions.DontRequireReceiver);
 		
-		if(change) change.OnMouseUpAsButton();
+		if(change && !waitForChangeScene) change.OnMouseUpAsButton();
 	}
 }
