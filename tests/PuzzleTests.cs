@@ -230,4 +230,206 @@ public class PuzzleTests {
 		Assert.Equal(1, GameSceneController.Instance.CurrentScene);
 		World.NoErrors();
 	}
+
+	[Fact]
+	public void Button_panel () {
+		World.New();
+		World.Obj("ButtonAudio").AddComponent<AudioSource>();
+		verifPanel panel = World.Add<verifPanel>("Panel");
+		panel.button = new ButtonTwoStates[9];
+		SwitchObjects light = Switch(World.Obj("Lamp"), World.Obj("Light"));
+		for (int i = 0; i < 9; i++) {
+			ButtonTwoStates b = panel.button[i] = World.Add<SpriteRenderer>("B" + (i + 1)).gameObject.AddComponent<ButtonTwoStates>();
+			b.index = i + 1;
+			b.switchObjects = light;
+		}
+		Animator screen = World.Obj("Screen").AddComponent<Animator>();
+		panel.animador = World.Add<TriggerAnimation>("Trigger");
+		panel.animador.target = screen;
+		panel.change = Switch(panel.gameObject, World.Obj("Hatch"));
+		panel.setObj = World.Add<SetObjects>("Set");
+		panel.porSeaca = World.Add<SetObjects>("Spare");
+		Start(0);
+		foreach (int n in new[] { 7, 2, 9, 3, 4, 2, 3, 1 }) {
+			World.Click("B" + n);
+			Host.Frame();
+			if (n == 3 && screen.triggers.Count == 0) {
+				Host.Frame();
+				Assert.Equal(new[] { "true" }, screen.triggers);
+				Assert.False(World.Find("Hatch").activeSelf);
+			}
+		}
+		Host.Frame();
+		Assert.Equal("false", screen.triggers[1]);
+		Assert.False(World.Find("Light").activeSelf);
+		World.NoErrors();
+	}
+
+	[Fact]
+	public void Buttons_in_order () {
+		World.New();
+		World.Obj("ButtonAudio").AddComponent<AudioSource>();
+		OrdenButtonPressedCheck check = World.Add<OrdenButtonPressedCheck>("Order");
+		check.buttons = new OrdenButtonPressed[3];
+		for (int i = 0; i < 3; i++) {
+			check.buttons[i] = World.Add<OrdenButtonPressed>("O" + i);
+			check.buttons[i].value = i;
+		}
+		check.correctCombination = new[] { 2, 0, 1 };
+		check.switches = Switch(check.gameObject, World.Obj("Gate"));
+		check.target = World.Add<showConfigMenu>("Menu").gameObject;
+		check.target.GetComponent<showConfigMenu>().configMenu = World.Obj("Config").transform;
+		check.message = "ShowCM";
+		Start(0);
+		foreach (int i in new[] { 0, 1, 2 }) World.Click("O" + i);
+		Assert.True(World.Find("Gate").activeSelf);
+		foreach (int i in new[] { 2, 0, 1 }) World.Click("O" + i);
+		Assert.False(World.Find("Gate").activeSelf || World.Find("Config").activeSelf);
+		World.NoErrors();
+	}
+
+	[Fact]
+	public void Safe_dial_sum () {
+		World.New();
+		VerificarCajaFuerte safe = World.Add<VerificarCajaFuerte>("numerosCajaFuerte");
+		safe.toActivate = World.Off("Money");
+		int[] values = { 50, 70, 100 };
+		safe.presion = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			IngresarNumero n = World.Add<IngresarNumero>("N" + values[i]);
+			n.valor = values[i];
+			n.presion = safe.presion[i] = World.Off("P" + i);
+		}
+		Start(0);
+		World.Click("N100");
+		World.Click("N50");
+		Assert.Equal(0, VerificarCajaFuerte.suma);
+		Assert.False(safe.presion[2].activeSelf);
+		World.Click("N50");
+		World.Click("N70");
+		Assert.True(safe.toActivate.activeSelf);
+		World.NoErrors();
+	}
+
+	[Fact]
+	public void Keypad () {
+		World.New();
+		verificarClave clave = World.Add<verificarClave>("Keypad");
+		clave.teclado = World.Obj("Keys");
+		clave.imagenGanadora = World.Off("Win");
+		clave.preiones = new GameObject[10];
+		for (int i = 0; i < 10; i++) {
+			registraNumero k = World.Add<registraNumero>("K" + i);
+			k.numero = i;
+			k.presion = clave.preiones[i] = World.Off("P" + i);
+		}
+		Start(0);
+		foreach (int n in new[] { 4, 2, 0, 8 }) World.Click("K" + n);
+		Assert.False(clave.imagenGanadora.activeSelf || clave.preiones[4].activeSelf);
+		foreach (int n in new[] { 4, 2, 0, 9 }) World.Click("K" + n);
+		Assert.True(clave.imagenGanadora.activeSelf);
+		Assert.False(clave.teclado.activeSelf);
+		World.NoErrors();
+	}
+
+	[Fact]
+	public void Arcade_lock () {
+		World.New();
+		GameObject opened = World.Off("Opened");
+		for (int i = 0; i < 4; i++) {
+			RotateOnClick r = World.Add<RotateOnClick>("R" + i);
+			r.name = i;
+			r.puzzle = opened;
+		}
+		roatet wheel = World.Add<roatet>("Wheel");
+		wheel.flecha = World.Obj("Arrow");
+		wheel.ToScenne = World.Off("Next");
+		Start(0);
+		int[] clicks = { 1, 7, 6, 0 };
+		for (int i = 0; i < 4; i++)
+			for (int c = 0; c < clicks[i]; c++) World.Click("R" + i);
+		Assert.True(opened.activeSelf);
+		Assert.Equal(315, World.Find("R0").transform.eulerAngles.z, 3);
+		for (int c = 0; c < 5; c++) World.Click("Wheel");
+		Assert.False(wheel.ToScenne.activeSelf);
+		World.Click("Wheel");
+		Assert.True(wheel.ToScenne.activeSelf);
+		Assert.Equal(180, wheel.flecha.transform.eulerAngles.z, 3);
+		World.NoErrors();
+	}
+
+	[Fact]
+	public void Sink_pieces () {
+		World.New();
+		GameObject sink = World.Off("Sink");
+		World.Add<contadorPiezas>("Piece1").lavatorioObject = sink;
+		World.Add<contadorPiezas>("Piece2").lavatorioObject = sink;
+		Start(0);
+		World.Click("Piece1");
+		Assert.False(sink.activeSelf);
+		World.Click("Piece2");
+		Assert.True(sink.activeSelf);
+	}
+
+	[Fact]
+	public void Padlock () {
+		World.New();
+		PressCandado padlock = World.Add<PressCandado>("Padlock");
+		padlock.pressed = World.Off("Pressed");
+		padlock.switchs = Switch(padlock.gameObject, World.Obj("Shackle"));
+		padlock.sound = padlock.gameObject.AddComponent<AudioSource>();
+		padlock.open = World.Obj("Open").AddComponent<AudioSource>();
+		Start(0);
+		Host.Press(padlock.gameObject);
+		Host.Run(2.9f);
+		Assert.True(padlock.pressed.activeSelf);
+		Assert.Equal(0, padlock.open.plays);
+		Host.Run(0.2f);
+		Host.Release();
+		Assert.NotEqual(0, padlock.open.plays);
+		Assert.False(padlock.pressed.activeSelf);
+		World.NoErrors();
+	}
+
+	[Fact]
+	public void Life_bar () {
+		World.New();
+		Host.AddScene("Arcade", () => {
+			World.Add<BarLifeController>("Bar").tiempoVida = 10;
+			World.Add<MaxLife>("Antidote");
+		});
+		Host.LoadScene("Arcade");
+		Transform bar = World.Find("Bar").transform;
+		Host.Run(5);
+		Assert.Equal(0.5f, bar.localScale.x, 2);
+		World.Click("Antidote");
+		Host.Run(0.12f);
+		Assert.Equal(1, bar.localScale.x, 2);
+		BarLifeController.ataqueZombie = true;
+		Host.Run(0.2f);
+		Assert.Equal(0.75f, bar.localScale.x, 2);
+		Host.Run(8);
+		Assert.False(bar);
+		Assert.True(World.Find("Bar").transform.localScale.x > 0.9f);
+		World.NoErrors();
+	}
+
+	[Fact]
+	public void Dying () {
+		World.New();
+		Mueres die = World.Add<Mueres>("Player");
+		die.gameObject.AddComponent<Colisiona_O_No>().g = World.Obj("Blood", 5, 0);
+		die.u = World.Add<SpriteRenderer>("Body").gameObject;
+		die.y = World.Off("Ghost");
+		die.goMuerte = World.Off("GameOver");
+		die.enfermera = World.Obj("Nurse");
+		Start(0);
+		Assert.False(Mueres.estasMuerto);
+		World.Find("Blood").transform.position = new Vector3(0.5f, 0, 0);
+		Host.Frame();
+		Assert.True(Mueres.estasMuerto && die.y.activeSelf && die.goMuerte.activeSelf);
+		Assert.False(die.u.GetComponent<SpriteRenderer>().enabled || die.enfermera.activeSelf || World.Find("Blood").activeSelf);
+		Assert.False(Colisiona_O_No.colisiona);
+		World.NoErrors();
+	}
 }
