@@ -271,4 +271,23 @@ public class InventoryTests {
 		Assert.True(screen.GetComponent<SpriteRenderer>().enabled);
 		World.NoErrors();
 	}
+
+	[Fact]
+	public void An_item_with_uses_left_comes_back_to_its_slot () {
+		World.Level(() => {
+			Item("Key").totalUses = 2;
+			World.Find("Cabinet").GetComponent<UsedByAnItem>().numberOfUses = 2;
+		});
+		ItemBehaviour key = Item("Key");
+		Catch("Key");
+		World.Click("Slot1");
+		Host.Frame();
+		Catch("Cabinet");
+		Assert.Equal(Slot(1).transform.position, key.transform.position);
+		Assert.True(World.Find("Cabinet").activeSelf);
+		Catch("Cabinet");
+		Assert.True(key == null);
+		Assert.True(World.Find("CodeLock").activeSelf);
+		World.NoErrors();
+	}
 }

@@ -432,4 +432,32 @@ public class PuzzleTests {
 		Assert.False(Colisiona_O_No.colisiona);
 		World.NoErrors();
 	}
+
+	[Fact]
+	public void Locks_that_wait_for_the_room_change_check_once_the_door_is_used () {
+		CheckClaveCajaFuerte safe = null;
+		World.Level(() => {
+			World.Obj("ButtonAudio").AddComponent<AudioSource>();
+			ChangeToGameScene door = World.Find("Door").GetComponent<ChangeToGameScene>();
+			safe = Level.Object("Safe", World.Find("Hall").transform, 0, 0).AddComponent<CheckClaveCajaFuerte>();
+			safe.perilla = Dial("Dial", 8, safe.transform);
+			safe.CombCorrecta = new System.Collections.Generic.List<int> { 2 };
+			safe.swicthes = Switch(safe.gameObject, World.Obj("Open"));
+			OrdenButtonPressedCheck order = World.Add<OrdenButtonPressedCheck>("Order", 0, 0, World.Find("Hall").transform);
+			order.buttons = new[] { World.Add<OrdenButtonPressed>("O0", 0, 2, order.transform), World.Add<OrdenButtonPressed>("O1", 1, 2, order.transform) };
+			order.buttons[1].value = 1;
+			order.correctCombination = new[] { 1 };
+			order.switches = Switch(order.gameObject, World.Obj("Gate"));
+			safe.waitForChangeScene = order.waitForChangeScene = true;
+			safe.change = order.change = door;
+		});
+		Turn(safe.perilla, 2);
+		World.Click("O1");
+		Assert.True(World.Find("Open").activeSelf && World.Find("Gate").activeSelf);
+		World.Click("ToStudyFromHall");
+		Host.Run(1);
+		Assert.False(World.Find("Open").activeSelf || World.Find("Gate").activeSelf);
+		Assert.Equal(1, GameSceneController.Instance.CurrentScene);
+		World.NoErrors();
+	}
 }
