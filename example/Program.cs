@@ -28,8 +28,11 @@ public static class Program {
 				}
 				Host.Press(go);
 				if (words[0] == "hold" && words.Length > 2) Host.Run(float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture));
+				int room = GameSceneController.Instance.CurrentScene;
 				Host.Release();
 				Host.Run(1.5f);
+				if (room != GameSceneController.Instance.CurrentScene)
+					Console.WriteLine("Now in " + GameSceneController.Instance.gameScenes[GameSceneController.Instance.CurrentScene].name);
 			} else Console.WriteLine("Unknown command: " + line.Trim());
 		}
 	}

@@ -3,11 +3,6 @@ using UnityEngine;
 using Xunit;
 
 public class MenuTests {
-	static void Start () {
-		Host.Start();
-		Host.Frame();
-	}
-
 	static void Send (string name, string message) {
 		World.Find(name).SendMessage(message);
 		Host.Frame();
@@ -44,7 +39,7 @@ public class MenuTests {
 		back.anim = back.gameObject.AddComponent<Animator>();
 		back.PrincipalScene = main;
 		Host.State(back.anim, "idle");
-		Start();
+		World.Start();
 		Assert.Same(main, ScenesController.actualScene);
 		Assert.False(levels.gameObject.activeSelf || back.collider2D.enabled);
 
@@ -156,7 +151,7 @@ public class MenuTests {
 			set.buttons[i] = button.AddComponent<ActiveButtonLevel>();
 			set.buttons[i].enabledSprite = new Sprite { name = "open" };
 		}
-		Start();
+		World.Start();
 		Send("Levels", "EnableButtons");
 		World.Click("Level2");
 		World.Click("Level3");
@@ -176,7 +171,7 @@ public class MenuTests {
 		soundButton button = World.Add<SpriteRenderer>("Sound").gameObject.AddComponent<soundButton>();
 		button.On = new Sprite { name = "on" };
 		button.Off = new Sprite { name = "off" };
-		Start();
+		World.Start();
 		Assert.Equal("on", button.GetComponent<SpriteRenderer>().sprite.name);
 		Send("Sound", "ToogleA");
 		Assert.False(music.enabled || audioController.state);
@@ -214,7 +209,7 @@ public class MenuTests {
 		ShowWalkthrough show = World.Obj("Help").AddComponent<ShowWalkthrough>();
 		show.videoURL = "http://video.example/walkthrough";
 		show.QuestionPrefab = Question<videoQuestionButton>("QuestionAction", no => no.GetComponent<videoQuestionButton>().optionButton = videoQuestionButton.optionEnum.no);
-		Start();
+		World.Start();
 		Send("Help", "Show");
 		World.Click("No");
 		Host.Frame();
@@ -238,7 +233,7 @@ public class MenuTests {
 		AdsManager ads = World.Obj("AdsManager").AddComponent<AdsManager>();
 		object shownFor = null;
 		ads.OnShowAds += (sender, e) => shownFor = sender;
-		Start();
+		World.Start();
 		string log = World.Log(() => {
 			Send("Ads", "destroyAND");
 			Send("Page", "CallJSM");

@@ -2,12 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class PuzzleTests {
-	static T Start<T> (T c) {
-		Host.Start();
-		Host.Frame();
-		return c;
-	}
-
 	static SwitchObjects Switch (GameObject on, params GameObject[] objects) {
 		SwitchObjects s = on.AddComponent<SwitchObjects>();
 		s.callOnMouse = false;
@@ -61,7 +55,7 @@ public class PuzzleTests {
 		clock.hour = Dial("Hour", 12);
 		clock.minute = Dial("Minute", 12);
 		clock.switchObjects = Switch(clock.gameObject, World.Obj("Drawer"));
-		Start(0);
+		World.Start();
 		Turn(clock.hour, 6);
 		Turn(clock.minute, 8);
 		Host.Run(0.4f);
@@ -111,7 +105,7 @@ public class PuzzleTests {
 		checker.IsSet = true;
 		checker.set = World.Add<SetObjects>("Set");
 		checker.set.objects = new[] { World.Off("Result") };
-		Start(0);
+		World.Start();
 		World.Click("Letter0");
 		Assert.Equal("C", World.Find("Letter0").GetComponent<TextMesh>().shown);
 		World.Click("Letter1");
@@ -135,7 +129,7 @@ public class PuzzleTests {
 			check.keys[i] = key;
 		}
 		check.CorrectValue = new float[] { 0, 1, 2, 1, 0 };
-		Start(0);
+		World.Start();
 		foreach (int i in new[] { 0, 1, 2, 1, 2 }) World.Click("Key" + i);
 		Assert.False(check.animador.GetBool("open"));
 		foreach (int i in new[] { 0, 2, 0, 1, 2, 1, 0 }) World.Click("Key" + i);
@@ -157,7 +151,7 @@ public class PuzzleTests {
 			lever.code = i;
 			lever.barra = bomba.regs[i] = World.Obj("Bar" + i);
 		}
-		Start(0);
+		World.Start();
 		Host.Press(World.Find("Lever0"));
 		Assert.True(bomba.regs[0].activeSelf && !bomba.regs[2].activeSelf);
 		Host.MoveMouse(World.Find("Lever2"));
@@ -192,7 +186,7 @@ public class PuzzleTests {
 			piece.abajo = World.Obj("Floor");
 			piece.sound = piece.gameObject.AddComponent<AudioSource>();
 		}
-		Start(0);
+		World.Start();
 		Assert.False(puzzle.pua[0].enabled);
 		Assert.True(puzzle.pua[1].enabled);
 		World.Drag(World.Find("Piece1"), new Vector3(3, 0, 0));
@@ -249,7 +243,7 @@ public class PuzzleTests {
 		panel.change = Switch(panel.gameObject, World.Obj("Hatch"));
 		panel.setObj = World.Add<SetObjects>("Set");
 		panel.porSeaca = World.Add<SetObjects>("Spare");
-		Start(0);
+		World.Start();
 		foreach (int n in new[] { 7, 2, 9, 3, 4, 2, 3, 1 }) {
 			World.Click("B" + n);
 			Host.Frame();
@@ -280,7 +274,7 @@ public class PuzzleTests {
 		check.target = World.Add<showConfigMenu>("Menu").gameObject;
 		check.target.GetComponent<showConfigMenu>().configMenu = World.Obj("Config").transform;
 		check.message = "ShowCM";
-		Start(0);
+		World.Start();
 		foreach (int i in new[] { 0, 1, 2 }) World.Click("O" + i);
 		Assert.True(World.Find("Gate").activeSelf);
 		foreach (int i in new[] { 2, 0, 1 }) World.Click("O" + i);
@@ -300,7 +294,7 @@ public class PuzzleTests {
 			n.valor = values[i];
 			n.presion = safe.presion[i] = World.Off("P" + i);
 		}
-		Start(0);
+		World.Start();
 		World.Click("N100");
 		World.Click("N50");
 		Assert.Equal(0, VerificarCajaFuerte.suma);
@@ -323,7 +317,7 @@ public class PuzzleTests {
 			k.numero = i;
 			k.presion = clave.preiones[i] = World.Off("P" + i);
 		}
-		Start(0);
+		World.Start();
 		foreach (int n in new[] { 4, 2, 0, 8 }) World.Click("K" + n);
 		Assert.False(clave.imagenGanadora.activeSelf || clave.preiones[4].activeSelf);
 		foreach (int n in new[] { 4, 2, 0, 9 }) World.Click("K" + n);
@@ -344,7 +338,7 @@ public class PuzzleTests {
 		roatet wheel = World.Add<roatet>("Wheel");
 		wheel.flecha = World.Obj("Arrow");
 		wheel.ToScenne = World.Off("Next");
-		Start(0);
+		World.Start();
 		int[] clicks = { 1, 7, 6, 0 };
 		for (int i = 0; i < 4; i++)
 			for (int c = 0; c < clicks[i]; c++) World.Click("R" + i);
@@ -364,7 +358,7 @@ public class PuzzleTests {
 		GameObject sink = World.Off("Sink");
 		World.Add<contadorPiezas>("Piece1").lavatorioObject = sink;
 		World.Add<contadorPiezas>("Piece2").lavatorioObject = sink;
-		Start(0);
+		World.Start();
 		World.Click("Piece1");
 		Assert.False(sink.activeSelf);
 		World.Click("Piece2");
@@ -379,7 +373,7 @@ public class PuzzleTests {
 		padlock.switchs = Switch(padlock.gameObject, World.Obj("Shackle"));
 		padlock.sound = padlock.gameObject.AddComponent<AudioSource>();
 		padlock.open = World.Obj("Open").AddComponent<AudioSource>();
-		Start(0);
+		World.Start();
 		Host.Press(padlock.gameObject);
 		Host.Run(2.9f);
 		Assert.True(padlock.pressed.activeSelf);
@@ -423,7 +417,7 @@ public class PuzzleTests {
 		die.y = World.Off("Ghost");
 		die.goMuerte = World.Off("GameOver");
 		die.enfermera = World.Obj("Nurse");
-		Start(0);
+		World.Start();
 		Assert.False(Mueres.estasMuerto);
 		World.Find("Blood").transform.position = new Vector3(0.5f, 0, 0);
 		Host.Frame();

@@ -69,8 +69,7 @@ public class RoomsTests {
 		show.switchs = show.gameObject.AddComponent<SwitchObjects>();
 		show.switchs.callOnMouse = false;
 		show.switchs.switchEnabled = new[] { World.Obj("Credits") };
-		Host.Start();
-		Host.Frame();
+		World.Start();
 
 		World.Click("ShowEnd");
 		Assert.False(World.Find("Credits").activeSelf);

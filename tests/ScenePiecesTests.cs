@@ -2,12 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class ScenePiecesTests {
-	static T Start<T> (T c) {
-		Host.Start();
-		Host.Frame();
-		return c;
-	}
-
 	[Fact]
 	public void Show_hide_and_switch_objects () {
 		World.New();
@@ -33,7 +27,7 @@ public class ScenePiecesTests {
 		World.Add<ErrorClave>("Error").Cubo = World.Off("J");
 		World.Add<DescativeButtons>("Buttons").buttonPress = World.Obj("K");
 		World.Add<DesactivateEnfermera>("Nurse").enfermera = World.Obj("L");
-		Start(0);
+		World.Start();
 		Assert.False(World.Find("L").activeSelf);
 
 		foreach (string name in new[] { "Switch", "Set", "Activate", "Reg", "Sprite", "Validar", "Buttons" }) World.Click(name);
@@ -75,7 +69,7 @@ public class ScenePiecesTests {
 		change.anim = change.gameObject.AddComponent<Animator>();
 		invoke.go = send.go = onStart.GO = change.go = receiver;
 		invoke.method = send.method = onStart.methodName = change.method = "ShowCM";
-		Start(0);
+		World.Start();
 		Assert.False(menu.activeSelf);
 		World.Click("Invoke");
 		Assert.True(menu.activeSelf);
@@ -110,7 +104,7 @@ public class ScenePiecesTests {
 		World.Add<zombiesAtacan>("Zombies").animator = animator;
 		World.Add<cambiarstadoenfermera>("Nurse").anim = animator;
 		World.Obj("Camera").AddComponent<Camera>();
-		Start(0);
+		World.Start();
 
 		foreach (string name in new[] { "SwitchBool", "Trigger", "Zombies", "Nurse" }) World.Click(name);
 		Assert.True(animator.GetBool("open") && animator.GetBool("animacionClick") && animator.GetBool("click"));
@@ -142,7 +136,7 @@ public class ScenePiecesTests {
 		World.Add<StopMusic>("Stop").sound = music;
 		PlayRats rats = World.Add<PlayRats>("Rats");
 		rats.sound = World.Obj("Squeak").AddComponent<AudioSource>();
-		Start(0);
+		World.Start();
 		music.Play();
 		World.Click("Stop");
 		Assert.False(music.playing);
@@ -167,7 +161,7 @@ public class ScenePiecesTests {
 		Camera camera = World.Obj("Camera").AddComponent<Camera>();
 		World.Add<Epilepsia>("Flash");
 		Resize resize = World.Add<Resize>("Background");
-		Start(0);
+		World.Start();
 		Assert.Equal(new Vector3(50f / 3, 10, 1), resize.transform.localScale);
 		Color first = camera.background;
 		Host.Frame();
@@ -197,7 +191,7 @@ public class ScenePiecesTests {
 		World.Add<MoverFila>("Row", 0, -2);
 		World.Add<Posicion>("Where").g = World.Obj("Piece", 1, 1);
 		World.Add<MoverCubos>("Walls").CuboPared = World.Obj("Wall");
-		Start(0);
+		World.Start();
 
 		Host.Press(follower.gameObject);
 		Host.MoveMouse(new Vector3(3, 2, 0));
@@ -235,7 +229,7 @@ public class ScenePiecesTests {
 		moved.x = World.Off("X2");
 		moved.y = World.Off("Y2");
 		GameObject cubo = World.Obj("Cubo1", 3, 0);
-		Start(0);
+		World.Start();
 		Assert.False(wall.IsColliding);
 
 		cubo.transform.position = new Vector3(0.5f, 0, 0);

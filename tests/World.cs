@@ -25,6 +25,12 @@ static class World {
 
 	static object Copy (object value) { return value is Array ? ((Array)value).Clone() : value; }
 
+	// starts the scene built so far and runs its first frame
+	public static void Start () {
+		Host.Start();
+		Host.Frame();
+	}
+
 	// the example's level, with what the test adds to it, started
 	public static void Level (System.Action more = null) {
 		New();
