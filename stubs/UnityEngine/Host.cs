@@ -201,8 +201,8 @@ namespace UnityEngine
 
 		static void Mouse(GameObject go, string message)
 		{
-			Collider2D col = go ? go.GetComponent<Collider2D>() : null;
-			if (!go.activeInHierarchy || !col || !col.enabled) return;
+			Collider2D col = go.GetComponent<Collider2D>();
+			if (!go || !go.activeInHierarchy || !col || !col.enabled) return;
 			foreach (Component c in go.components.ToArray()) {
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb != null && mb.enabled && !mb.destroyed) Call(mb, message);
