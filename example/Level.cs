@@ -94,7 +94,7 @@ public static class Level {
 		item.spriteWhenSelected = new Sprite { name = name + "Selected" };
 		item.AnimatorUsedItem = go.GetComponent<AnimateUsedItem>();
 		item.AnimatorUsedItem.item = item;
-		item.AnimatorUsedItem.animatePosition = item.anim = go.GetComponent<AnimatePosition>();
+		item.AnimatorUsedItem.animatePosition = go.GetComponent<AnimatePosition>();
 
 		GameObject pick = Object(name, room.transform, x, y);
 		pick.AddComponent<BoxCollider2D>();

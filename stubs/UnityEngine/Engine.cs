@@ -113,9 +113,8 @@ namespace UnityEngine
 	{
 		internal string scene;
 		internal bool isDone;
-		float done;
 
-		public float progress { get { return done; } internal set { done = value; } }
+		public float progress { get; internal set; }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
