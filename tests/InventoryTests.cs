@@ -275,14 +275,21 @@ public class InventoryTests {
 	[Fact]
 	public void An_item_with_uses_left_comes_back_to_its_slot () {
 		World.Level(() => {
-			Item("Key").totalUses = 2;
+			Item("Key").totalUses = 3;
 			World.Find("Cabinet").GetComponent<UsedByAnItem>().numberOfUses = 2;
+			UsedByAnItem shelf = Level.Object("Shelf", Room("Hall").transform, 1, 2).AddComponent<UsedByAnItem>();
+			shelf.item = Item("Key");
+			shelf.numberOfUses = 1;
+			shelf.switches = shelf.gameObject.AddComponent<SwitchObjects>();
+			shelf.switches.callOnMouse = false;
+			shelf.switches.switchEnabled = new[] { Level.Object("Light", null, 0, 0) };
 		});
 		ItemBehaviour key = Item("Key");
 		Catch("Key");
 		World.Click("Slot1");
 		Host.Frame();
-		Catch("Cabinet");
+		Catch("Shelf", "Cabinet");
+		Assert.False(World.Find("Light").activeSelf);
 		Assert.Equal(Slot(1).transform.position, key.transform.position);
 		Assert.True(World.Find("Cabinet").activeSelf);
 		Catch("Cabinet");

@@ -78,7 +78,7 @@ public class MenuTests {
 		PlayerData.last_level = 2;
 		Send("Play", "playButton");
 		Transform bar = World.Find("Loading(Clone)").transform.GetChild(0);
-		Assert.NotEqual(1, bar.localScale.x);
+		Assert.InRange(bar.localScale.x, 0, 0.99f);
 		Assert.Equal(1, load.LoadingBar.localScale.x);
 		Host.Run(0.1f);
 		Assert.Equal("Level2", Application.loadedLevelName);
@@ -94,7 +94,7 @@ public class MenuTests {
 			World.Obj("Progress").AddComponent<UpdateLastLevel>().gameObject.AddComponent<DontDestroyOnLoad>();
 		});
 		Host.AddScene("Level1", () => {
-			World.Obj("Finish").AddComponent<updateLevel>();
+			World.Obj("Finish").AddComponent<updateLevel>().newLevelNumber = 2;
 			World.Obj("Current").AddComponent<nivelActual>();
 			LoadGameScene restart = World.Add<restartLevel>("Restart").gameObject.AddComponent<LoadGameScene>();
 			restart.numLevel = 2;
@@ -115,7 +115,7 @@ public class MenuTests {
 
 		Send("Restart", "mRestartLevel");
 		Host.Frame();
-		Assert.Equal(4, PlayerData.last_level);
+		Assert.Equal(3, PlayerData.last_level);
 		PlayerData.last_level = 5;
 		Send("Restart", "mRestartLevel");
 		Host.Frame();

@@ -166,6 +166,10 @@ public class PuzzleTests {
 		Assert.True(bomba.regs[1].activeSelf && !bomba.regs[2].activeSelf);
 		Assert.False(World.Find("Boom").activeSelf);
 		Assert.True(bomba.cinematic.blackSprite.gameObject.activeSelf);
+		Object.Destroy(bomba.gameObject);
+		Host.Frame();
+		Host.Press(World.Find("Lever0"));
+		Assert.False(bomba.regs[0].activeSelf);
 		World.NoErrors();
 	}
 
@@ -355,14 +359,21 @@ public class PuzzleTests {
 	[Fact]
 	public void Sink_pieces () {
 		World.New();
-		GameObject sink = World.Off("Sink");
-		World.Add<contadorPiezas>("Piece1").lavatorioObject = sink;
-		World.Add<contadorPiezas>("Piece2").lavatorioObject = sink;
-		World.Start();
-		World.Click("Piece1");
-		Assert.False(sink.activeSelf);
-		World.Click("Piece2");
-		Assert.True(sink.activeSelf);
+		Host.AddScene("Bathroom", () => {
+			World.Add<countController>("Counter");
+			GameObject sink = World.Off("Sink");
+			World.Add<contadorPiezas>("Piece1").lavatorioObject = sink;
+			World.Add<contadorPiezas>("Piece2").lavatorioObject = sink;
+		});
+		for (int play = 0; play < 2; play++) {
+			Host.LoadScene("Bathroom");
+			Host.Frame();
+			World.Click("Piece1");
+			World.Click("Piece1");
+			Assert.False(World.Find("Sink").activeSelf);
+			World.Click("Piece2");
+			Assert.True(World.Find("Sink").activeSelf);
+		}
 	}
 
 	[Fact]

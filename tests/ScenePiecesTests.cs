@@ -238,6 +238,7 @@ public class ScenePiecesTests {
 		World.Find("CuboC").transform.position = new Vector3(5, 0.5f, 0);
 		Host.Frame();
 		Assert.Equal("Ocupado", World.Find("Ocupado").name);
+		Assert.True(cell.OnTriggerEnter2D(World.Find("CuboB").GetComponent<Collider2D>()));
 		Assert.Null(World.Find("CuboC"));
 
 		pie.palancas[0].SetActive(true);

@@ -19,6 +19,12 @@ public class Bomba : MonoBehaviour {
 		historial = new List<int>();
 	}
 
+	private void OnDestroy() {
+		Palanca.Changed -= ActRegs;
+		Palanca.MouseDown -= Activate;
+		Palanca.MouseUp -= Desactivate;
+	}
+
 	void Start() {
 		sound = GameObject.Find("PalancaAudio").GetComponent<AudioSource>();
 	}

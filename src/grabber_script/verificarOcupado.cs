@@ -19,6 +19,7 @@ public class VerificarOcupado : MonoBehaviour {
 				CollisionCheck.gameObject.name = "Ocupado";
 				print("Libre " + Colliding + " Entra " + CubosMueven[i].name);
 				print(i);
+				break;
 			}
 			else{
 				Colliding = false;

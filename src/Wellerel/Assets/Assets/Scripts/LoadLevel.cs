@@ -9,7 +9,7 @@ public class LoadLevel : MonoBehaviour {
     public Transform LoadingBar;
     public float tLerpLoadingBar;
     public AnimateColor blackBackground;
-    private float progressLerp = 30f;
+    private float progressLerp = 0f;
 
     private bool blackCalled = false;
     private AsyncOperation a;

@@ -3,6 +3,7 @@ using UnityEngine;
 public class contadorPiezas : MonoBehaviour {
 
 		public GameObject lavatorioObject;
+		bool counted;
 
 		// Use this for initialization
 		void Start () {
@@ -10,6 +11,8 @@ public class contadorPiezas : MonoBehaviour {
 		}
 	
 	void OnMouseUpAsButton () {
+		if (counted) return;
+		counted = true;
 		countController.count++;
 		if (countController.count == 2) {
 			

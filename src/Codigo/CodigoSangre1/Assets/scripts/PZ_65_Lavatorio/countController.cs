@@ -6,7 +6,7 @@ public class countController : MonoBehaviour {
 
 		// Use this for initialization
 		void Start () {
-	
+			count = 0;
 		}
 	
 		// Update is called once per frame

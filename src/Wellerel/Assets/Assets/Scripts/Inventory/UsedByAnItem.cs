@@ -31,7 +31,7 @@ public class UsedByAnItem : MonoBehaviour {
 
     void DoUsedItem(object sender, System.EventArgs e)
     {
-        if (numberOfUses<1)
+        if (numberOfUses<1 && !usado)
         {
             if(catchItem)
             {
@@ -45,8 +45,8 @@ public class UsedByAnItem : MonoBehaviour {
             if (destroyAfterUsed) 
             {
                 gameObject.SetActive(false);
-                usado = true;
             }
+            usado = true;
         }
     }
 
