@@ -16,7 +16,7 @@ public static class Program {
 			Console.WriteLine("> " + line.Trim());
 			if (words[0] == "quit") break;
 			if (words[0] == "look") Look();
-			else if (words[0] == "wait" && words.Length > 1) Host.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
+			else if (words[0] == "wait" && words.Length > 1 && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float wait)) Host.Run(wait);
 			else if (words[0] == "key" && words.Length > 1 && words[1] == "escape") {
 				Host.KeyUp(KeyCode.Escape);
 				Host.Frame();
@@ -27,7 +27,7 @@ public static class Program {
 					continue;
 				}
 				Host.Press(go);
-				if (words[0] == "hold" && words.Length > 2) Host.Run(float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture));
+				if (words[0] == "hold" && words.Length > 2 && float.TryParse(words[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float hold)) Host.Run(hold);
 				int room = GameSceneController.Instance.CurrentScene;
 				Host.Release();
 				Host.Run(1.5f);

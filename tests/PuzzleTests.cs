@@ -412,8 +412,8 @@ public class PuzzleTests {
 		Assert.Equal(1, bar.localScale.x, 2);
 		BarLifeController.ataqueZombie = true;
 		Host.Run(0.2f);
-		Assert.Equal(0.75f, bar.localScale.x, 2);
-		Host.Run(8);
+		Assert.Equal(0.69f, bar.localScale.x, 2);
+		Host.Run(7.5f);
 		Assert.False(bar);
 		Assert.True(World.Find("Bar").transform.localScale.x > 0.9f);
 		World.NoErrors();

@@ -11,7 +11,7 @@ public class ActivaDrag : MonoBehaviour {
 	private void OnMouseDrag(){
 		Numero.SetActive (true);
 	}	
-	private void OnMouseUpAsButton(){
+	private void OnMouseUp(){
 		Numero.SetActive (false);
 	}
 }

@@ -52,6 +52,23 @@ public class AnimateGameSceneTransition : MonoBehaviour
     changeSceneOnStart.CameraZoomOutNext += OnCameraZoomOutNext;
   }
 
+  void OnDestroy()
+  {
+    ChangeToGameScene.CameraToDown -= OnCameraToDown;
+    ChangeToGameScene.CameraToLeft -= OnCameraToLeft;
+    ChangeToGameScene.CameraToRight -= OnCameraToRight;
+    ChangeToGameScene.CameraToUp -= OnCameraToUp;
+    ChangeToGameScene.CameraZoomInCurrent -= OnCameraZoomInCurrent;
+    ChangeToGameScene.CameraZoomOutNext -= OnCameraZoomOutNext;
+
+    changeSceneOnStart.CameraToDown -= OnCameraToDown;
+    changeSceneOnStart.CameraToLeft -= OnCameraToLeft;
+    changeSceneOnStart.CameraToRight -= OnCameraToRight;
+    changeSceneOnStart.CameraToUp -= OnCameraToUp;
+    changeSceneOnStart.CameraZoomInCurrent -= OnCameraZoomInCurrent;
+    changeSceneOnStart.CameraZoomOutNext -= OnCameraZoomOutNext;
+  }
+
   void Start()
   {
     SetAxisUnusedPosition();
@@ -320,7 +337,7 @@ public class AnimateGameSceneTransition : MonoBehaviour
       {
         AnimateColor sc = sp.GetComponent<AnimateColor>();
         if (!sc) sc = sp.gameObject.AddComponent<AnimateColor>();
-        else if (sc.canBeModified)
+        if (sc.canBeModified)
         {
           Color c = sc.colorTarget;
           c.a = alpha;

@@ -45,6 +45,11 @@ public class ChangeToGameScene : MonoBehaviour
     name = "To" + targetScene.name + "From" + mAGST.name;
   }
 
+  void OnDestroy()
+  {
+    AnimateGameSceneTransition.TransitionFinished -= AnimationFinished;
+  }
+
   public void  OnMouseUpAsButton()
   {
     if (!enabled) return;

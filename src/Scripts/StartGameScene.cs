@@ -39,6 +39,11 @@ public class changeSceneOnStart : MonoBehaviour
     name = "To" + targetScene.name + "From" + mAGST.name;
   }
 
+  void OnDestroy()
+  {
+    AnimateGameSceneTransition.TransitionFinished -= AnimationFinished;
+  }
+
   void Start()//now called on start
   {
     if (!enabled) return;

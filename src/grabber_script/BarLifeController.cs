@@ -83,6 +83,7 @@ public class BarLifeController : MonoBehaviour {
 		vectorActual.x = vectorActual.x  - valor;
 		if(reducionDeVida >= 0.25f || vectorActual.x <= 0){
 			reducionDeVida = 0;
+			this.GetComponent<Transform>().localScale = vectorActual;
 			return true;
 
 		}

@@ -28,9 +28,9 @@ public class FixedTurn : MonoBehaviour {
 	public event EventHandler<FixedTurnEventArgs> PositionChanged;
 	
 	void Start () {
-		initialZ = transform.eulerAngles.z;
 		//desplazamos la mitad de una unidad de rotación
-		transform.Rotate(new Vector3(0,0, 180/numberOfDivisions));
+		transform.Rotate(new Vector3(0,0, 180f/numberOfDivisions));
+		initialZ = transform.eulerAngles.z;
 		currentPosition = startPosition;
 	}
 	

@@ -20,6 +20,10 @@ public class AnimateInventoryItem : MonoBehaviour {
 	void Start(){
 		inventoryPosition.DeselectedItem += StopAnim;
 	}
+
+	void OnDestroy(){
+		StopAnim -= StopAnimation;
+	}
 	
 	
 	void PlayAnimation(object sender, System.EventArgs e){

@@ -31,6 +31,10 @@ public class Catchable : MonoBehaviour {//Simplemente me machaca el objeto cuand
 		inventory = GameObject.Find("Inventory").GetComponent<InventoryBehaviour>();
 		inventory.SpaceInInventory += CatchItem;
 	}
+
+	void OnDestroy () {
+		inventory.SpaceInInventory -= CatchItem;
+	}
 	
 	//When a mouse is released over collider
 	public void OnMouseUpAsButton () {

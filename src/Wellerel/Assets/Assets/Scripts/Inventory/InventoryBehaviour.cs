@@ -28,6 +28,15 @@ public class InventoryBehaviour : MonoBehaviour {
         Catchable.ItemCatched += new System.EventHandler<Catchable.ItemCatchedEventArgs> (AddItemToInventory);
 	}
 
+    void OnDestroy ()
+    {
+        ItemBehaviour.StaticItemDestroyed -= new System.EventHandler<ItemBehaviour.ItemEventArgs> (RemoveItemFromInventory);
+        ItemBehaviour.concatenar -= new System.EventHandler<System.EventArgs> (ConcatInventory);
+        Catchable.vacio -= new System.EventHandler<System.EventArgs> (SelectEmptyPosition);
+        Catchable.Clicked -= new System.EventHandler<System.EventArgs> (FindEmptyPosition);
+        Catchable.ItemCatched -= new System.EventHandler<Catchable.ItemCatchedEventArgs> (AddItemToInventory);
+    }
+
     void Awake ()
     {
         

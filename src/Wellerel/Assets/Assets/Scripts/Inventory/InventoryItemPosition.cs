@@ -77,10 +77,10 @@ public class InventoryItemPosition : MonoBehaviour {
                 {
                     DeselectedItemStatic (this, System.EventArgs.Empty);
                 }
-                if (item != null) {
-                    item.ChangeSpriteWhenSelected ("deselect");
+                if (previousItemPositionSelected.item != null) {
+                    previousItemPositionSelected.item.ChangeSpriteWhenSelected ("deselect");
                 }
-                isSelected = false;
+                previousItemPositionSelected.isSelected = false;
 
                 previousItemPositionSelected = null;
                 actualItemPositionSelected = null;
