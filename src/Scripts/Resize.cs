@@ -7,6 +7,6 @@ public class Resize : MonoBehaviour
 		var height = Camera.main.orthographicSize * 2f;
 		var width = height * Screen.width / Screen.height;
 
-		transform.localScale = new Vector3 ((float)width,(float)height, 1);
+		transform.localScale = new Vector3 (width,height, 1);
 	}
 }
