@@ -21,7 +21,6 @@ public class PuzzleReja : MonoBehaviour {
 				for (int k = 0; k < 4; k++){//row
 					if (pieces[j].PosX == k && pieces[j].PosY == i){
 						posPieces[k,i]++;
-						String pos = k + " " + i;
 					}
 				}
 			}

@@ -136,7 +136,6 @@ public class SlideInventory : MonoBehaviour {
             Debug.Log ("extendido");
             for(int j = 0; j < lista.Length; j++)
             {
-                SpriteRenderer[] sprites = lista [j].GetComponentsInChildren<SpriteRenderer> ();
                 if (j < inventorySize) 
                 {
                     lista [j].transform.localPosition = new Vector3 (0, -j * spaceSize, 0);
